@@ -12,11 +12,11 @@ namespace Plugin.App.Models.Config
     {
         /// <summary>Баннеры: матрица по времени.</summary>
         [JsonProperty("banners")]
-        public ElectronicQueueBanners Banners { get; set; } = new Models.ElectronicQueue.ElectronicQueueBanners();
+        public ElectronicQueueBanners Banners { get; set; } = new ElectronicQueueBanners();
 
         /// <summary>Визуал: шрифт, цвета блоков.</summary>
         [JsonProperty("visual")]
-        public ElectronicQueueVisual Visual { get; set; } = new Models.ElectronicQueue.ElectronicQueueVisual();
+        public ElectronicQueueVisual Visual { get; set; } = new ElectronicQueueVisual();
 
         /// <summary>Лояльность: QR и метки гостей.</summary>
         [JsonProperty("loyalty")]
@@ -28,7 +28,7 @@ namespace Plugin.App.Models.Config
 
         /// <summary>Поля карточки заказа.</summary>
         [JsonProperty("orderCard")]
-        public Models.ElectronicQueue.ElectronicQueueOrderCard OrderCard { get; set; } = new Models.ElectronicQueue.ElectronicQueueOrderCard();
+        public ElectronicQueueOrderCard OrderCard { get; set; } = new ElectronicQueueOrderCard();
     }
 
     /// <summary>
@@ -38,7 +38,7 @@ namespace Plugin.App.Models.Config
     {
         /// <summary>QR-код на вступление в программу лояльности.</summary>
         [JsonProperty("joinQr")]
-        public LoyaltyJoinQr JoinQr { get; set; } = new Models.ElectronicQueue.LoyaltyJoinQr();
+        public LoyaltyJoinQr JoinQr { get; set; } = new LoyaltyJoinQr();
 
         /// <summary>Метки: код метки (например welcome, vip) → визуал (иконка, граница).</summary>
         [JsonProperty("tags")]
@@ -48,7 +48,7 @@ namespace Plugin.App.Models.Config
     /// <summary>
     /// Настройки метки лояльности (визуал в статическом контексте очереди).
     /// </summary>
-    public class LoyaltyTagSettingsItem : Models.ElectronicQueue.LoyaltyTagItem
+    public class LoyaltyTagSettingsItem : LoyaltyTagItem
     {
         /// <summary>
         /// Without a value this is 0, so unsorted tags tie with each other.
@@ -66,7 +66,7 @@ namespace Plugin.App.Models.Config
     /// <summary>
     /// Настройки источника заказа (иконка в статическом контексте очереди).
     /// </summary>
-    public class OrderSourceSettingsItem : Models.ElectronicQueue.OrderSourceItem
+    public class OrderSourceSettingsItem : OrderSourceItem
     {
         /// <summary>
         /// Defaults to true, so a source missing from older JSON is still treated as active.
